@@ -102,8 +102,15 @@ namespace UnityEngine
 
 		static void Call(MonoBehaviour b, string method, params object[] args)  // by name, private ones too.
 		{
-			b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
+			try
+			{
+				b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
+			}
+			catch (Exception e)                                             // logged and the frame goes on, as in Unity.
+			{
+				Console.Error.WriteLine(e.GetType().Name + " in " + b.GetType().Name + "." + method + ": " + e.Message);
+			}
 		}
 	}
 }

@@ -20,6 +20,11 @@ namespace UnityEngine
 			return clone;
 		}
 
+		public static T[] FindObjectsOfType<T>() where T : Component        // on active scene objects.
+		{
+			return Engine.objects.FindAll(o => o.activeInHierarchy && o.GetComponent<T>() != null).ConvertAll(o => o.GetComponent<T>()).ToArray();
+		}
+
 		public static void Destroy(Object obj)                              // takes effect at the end of the frame.
 		{
 			Engine.destroyed.Add(obj);
