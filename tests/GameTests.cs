@@ -216,12 +216,14 @@ public class GameTests
 		int coins = Count("Coin(Clone)");
 		Assert.EndsWith("sounds: coin", game.Do("coin"));
 		Assert.Equal("1", Label("coins"));
-		Assert.Equal(coins - 1, Count("Coin(Clone)"));
+		game.Do("coin");
+		Assert.Equal("2", Label("coins"));
+		Assert.Equal(coins - 2, Count("Coin(Clone)"));
 
 		Engine.Trigger(Layer.Cast<Transform>().First(t => t.name == "Coin(Clone)").gameObject, new GameObject("rock").AddComponent<BoxCollider2D>());
 		Assert.EndsWith("sounds: none", game.Do("wait 1"));
-		Assert.Equal("1", Label("coins"));
-		Assert.Equal(coins - 2, Count("Coin(Clone)"));
+		Assert.Equal("2", Label("coins"));
+		Assert.Equal(coins - 3, Count("Coin(Clone)"));
 	}
 
 	[Fact]
@@ -276,6 +278,8 @@ public class GameTests
 		Assert.True(layers[0].position.x < layers[1].position.x);
 		game.Do("wait 20");
 		Assert.Equal(layers[2].position.x + 22.15f, layers[0].position.x, 3);
+		game.Do("wait 560");
+		Assert.Equal(layers[0].position.x + 22.15f, layers[1].position.x, 3);
 	}
 
 	[Fact]
