@@ -106,7 +106,7 @@ public class Game
 		return child;
 	}
 
-	static T Find<T>() where T : Component { return Object.FindObjectsOfType<T>()[0]; }
+	public static T Find<T>() where T : Component { return Object.FindObjectsOfType<T>()[0]; }
 
 	public string Do(string line)                                               // one action, then what the screen shows.
 	{

@@ -21,7 +21,6 @@ public class GameTests
 	static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
 	static Transform Layer { get { return GameObject.Find("GameLayer").transform; } }
 	static string Label(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
-	static T Find<T>() where T : Component { return Object.FindObjectsOfType<T>()[0]; }
 	static int Count(string name) { return Layer.Cast<Transform>().Count(t => t.name == name); }
 
 	static string Letters()                                                     // GameLayer's children in order: S start, L M R B tiles, C coin, E spike.
@@ -126,7 +125,7 @@ public class GameTests
 	public void Level_SpeedRisesByHalfAtGrowingIntervalsUpToMax()
 	{
 		Play();
-		levelCreator level = Find<levelCreator>();
+		levelCreator level = Game.Find<levelCreator>();
 		List<int> rises = new List<int>();
 		float speed = level.gameSpeed;
 		for (int frame = 0; frame < 3500; frame++)
@@ -232,7 +231,7 @@ public class GameTests
 		Game game = Play();
 		game.Do("wait 100");
 		Assert.EndsWith("sounds: killed", game.Do("spike"));
-		Vector2 push = Find<spikes>().force * Engine.fixedStep;
+		Vector2 push = Game.Find<spikes>().force * Engine.fixedStep;
 		Assert.Equal(push.x, Player.GetComponent<Rigidbody2D>().velocity.x, 3);
 		Assert.Equal(push.y, Player.GetComponent<Rigidbody2D>().velocity.y, 3);
 		Assert.False(Player.GetComponent<BoxCollider2D>().enabled);
@@ -273,7 +272,7 @@ public class GameTests
 	public void Background_LayersWrapFromOneEndToTheOther()
 	{
 		Game game = Play();
-		Transform[] layers = Find<ParallaxCamera>().transform.Cast<Transform>().ToArray();
+		Transform[] layers = Game.Find<ParallaxCamera>().transform.Cast<Transform>().ToArray();
 		game.Do("wait 290");
 		Assert.True(layers[0].position.x < layers[1].position.x);
 		game.Do("wait 20");
@@ -302,7 +301,7 @@ public class GameTests
 		Play();
 		Engine.played.Clear();
 		string[] names = { "jump", "die", "killed", "coin" };
-		foreach (string name in names) Find<MusicPlayer>().play(name);
+		foreach (string name in names) Game.Find<MusicPlayer>().play(name);
 		Assert.Equal(names, Engine.played);
 	}
 

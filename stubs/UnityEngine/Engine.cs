@@ -67,7 +67,7 @@ namespace UnityEngine
 			{
 				Time.deltaTime = fixedStep;
 				Each("FixedUpdate");
-				foreach (GameObject o in objects.ToArray())
+				foreach (GameObject o in objects)
 				{
 					Rigidbody2D body = o.GetComponent<Rigidbody2D>();
 					if (body != null && o.activeInHierarchy) o.transform.position += (Vector3)body.velocity * fixedStep;
