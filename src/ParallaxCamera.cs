@@ -62,8 +62,8 @@ public class ParallaxCamera : MonoBehaviour
         layers[leftIndex].transform.position = Vector2.right * (layers[rightIndex].transform.position.x + backGroundSize);
         rightIndex = leftIndex;
         leftIndex++;
-        // Wrap point is hard-coded, so this side only works with exactly three background layers.
-        if (leftIndex > 2)
+        // Indices wrap around, treating layers as a ring so it works for any child count.
+        if (leftIndex > layers.Length - 1)
             leftIndex = 0;
     }
 }

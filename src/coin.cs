@@ -17,8 +17,7 @@ public class coin : MonoBehaviour
             // scoreHandler is looked up on the same "Main Camera" object on each pickup.
             GameObject.Find("Main Camera").GetComponent<scoreHandler>().addCoin(1);         // add 1 coin to the scoreHandler.
             mp3.play("coin");                                               // play the coin sfx as we pick up the coin.
+            Destroy (gameObject);                                           // destroy the coin once the player has it.
         }
-        // The coin is destroyed whatever it touches, not only the player.
-        Destroy (gameObject);                                               // destroy the coin on any collision.
     }
 }

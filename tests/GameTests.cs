@@ -208,7 +208,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Coin_PlayerCollectsAndItGoes_AnythingElseOnlyRemovesIt()
+	public void Coin_PlayerCollectsAndItGoes_AnythingElseLeavesIt()
 	{
 		Game game = Play();
 		game.Do("wait 100");
@@ -222,7 +222,7 @@ public class GameTests
 		Engine.Trigger(Layer.Cast<Transform>().First(t => t.name == "Coin(Clone)").gameObject, new GameObject("rock").AddComponent<BoxCollider2D>());
 		Assert.EndsWith("sounds: none", game.Do("wait 1"));
 		Assert.Equal("2", Label("coins"));
-		Assert.Equal(coins - 3, Count("Coin(Clone)"));
+		Assert.Equal(coins - 2, Count("Coin(Clone)"));
 	}
 
 	[Fact]
