@@ -17,7 +17,7 @@ public class levelCreator : MonoBehaviour                                   // L
 
     public float gameSpeed = 2.5f;                                          // speed of the game.
 
-    private float startTime = 0;                                            
+    private float speedTimer = 0;                                            
     public int speedChangingTime = 5;                                       // game speed increase after every x seconds.
     private bool coinAdded;                                                 // if a coin is added.
     private float scoreTimer;                                               // timer for score update.
@@ -69,7 +69,7 @@ public class levelCreator : MonoBehaviour                                   // L
         // Start ground is 10 middles then a right edge, so the first gap follows.
         fillScene();                                                            // filling the current scene.
 
-        startTime = 0;                                                          // start timer to 0.
+        speedTimer = 0;                                                         // start timer to 0.
     }
 
 	/// <summary>
@@ -87,11 +87,11 @@ public class levelCreator : MonoBehaviour                                   // L
 		    scoreTimer = 0;                                                     // reset the counter.
 		}
 
-        startTime += Time.deltaTime;                                            // adding the speedTimer.
+        speedTimer += Time.deltaTime;                                           // adding the speedTimer.
 
         // Each increase lengthens the next interval by one second, so steps come after 5, 6, 7...
         // seconds, adding 0.5 each up to maxSpeed.
-        if (startTime > speedChangingTime)                                      // if after specific amount of time.
+        if (speedTimer > speedChangingTime)                                     // if after specific amount of time.
         {
             gameSpeed += 0.5f;                                                  // increase the game speed.
             speedChangingTime++;                                                // lengthen the interval until the next increase.
@@ -101,7 +101,7 @@ public class levelCreator : MonoBehaviour                                   // L
                 gameSpeed = maxSpeed;                                           // maximize the game speed.
             }
 
-            startTime = 0;                                                      // reset the timer.
+            speedTimer = 0;                                                     // reset the timer.
 
             print("GameSpeed: " + gameSpeed);                                   // print of game speed for testing purposes.
         }
