@@ -16,7 +16,7 @@ public class BirdSpawner : MonoBehaviour
 
 		for (int i = 0; i < spawnPoints.Length; i++)            // collecting the children of objects.
 		{
-			spawnPoints[i] = transform.GetChild(i).transform;
+			spawnPoints[i] = transform.GetChild(i);
 		}
 	}
 
@@ -43,7 +43,7 @@ public class BirdSpawner : MonoBehaviour
 		{
 			// Birds and spawn point are chosen independently per bird, so two birds in one wave
 			// can share the same point.
-			Instantiate(Birds[(Random.Range(0, Birds.Length))], spawnPoints[Random.Range(0, spawnPoints.Length)].position, Quaternion.identity);		// Instantiate the birds randomly from Birds and spawn points.
+			Instantiate(Birds[Random.Range(0, Birds.Length)], spawnPoints[Random.Range(0, spawnPoints.Length)].position, Quaternion.identity);		// Instantiate the birds randomly from Birds and spawn points.
 			print("bird spawned");
 		}
 	}

@@ -30,10 +30,9 @@ public class InputListener : MonoBehaviour
 	{
         if (isOnMobile)                                                             // if playing on mobil device.
         {
-            int i = Input.touchCount;                                               // calling touch events.
             // Only the most recent touch is read, so with several fingers down the earlier touches
             // are ignored.
-            i = i - 1;                                                              // assigning i
+            int i = Input.touchCount - 1;                                           // index of the last touch.
             // touchCount of zero gives -1 here, and GetTouch(-1) would throw, so the frame is
             // skipped.
             if (i < 0)                                                              // no touch this frame.
@@ -46,7 +45,7 @@ public class InputListener : MonoBehaviour
             {
                 handleInteraction(true);
             }
-            else if (Input.GetTouch(i).phase == TouchPhase.Ended)                   // if touch input ended.
+            else if (t.phase == TouchPhase.Ended)                                   // if touch input ended.
             {
                 handleInteraction(false);
             }

@@ -35,11 +35,11 @@ public class ParallaxCamera : MonoBehaviour
         transform.position += Vector3.right * (parallaxSpeed * Time.deltaTime);
         // When the camera comes within viewZone of the outermost layer on either side, a layer
         // from the other end is moved over.
-        if (cameraTransform.position.x < (layers[leftIndex].transform.position.x + viewZone))
+        if (cameraTransform.position.x < (layers[leftIndex].position.x + viewZone))
         {
             scrollLeft();
         }
-        if (cameraTransform.position.x > (layers[rightIndex].transform.position.x - viewZone))
+        if (cameraTransform.position.x > (layers[rightIndex].position.x - viewZone))
         {
             scrollRight();
         }
@@ -48,7 +48,7 @@ public class ParallaxCamera : MonoBehaviour
     private void scrollLeft()
     {
         // the right most image will now be the left most image.
-        layers[rightIndex].transform.position = Vector2.right * (layers[leftIndex].transform.position.x - backGroundSize);
+        layers[rightIndex].position = Vector2.right * (layers[leftIndex].position.x - backGroundSize);
         leftIndex = rightIndex;
         // Indices wrap around, treating layers as a ring so it works for any child count.
         rightIndex--;
@@ -59,7 +59,7 @@ public class ParallaxCamera : MonoBehaviour
     private void scrollRight()
     {
         // the left most image will now be the right most image.
-        layers[leftIndex].transform.position = Vector2.right * (layers[rightIndex].transform.position.x + backGroundSize);
+        layers[leftIndex].position = Vector2.right * (layers[rightIndex].position.x + backGroundSize);
         rightIndex = leftIndex;
         leftIndex++;
         // Indices wrap around, treating layers as a ring so it works for any child count.

@@ -25,11 +25,9 @@ public class PlayerHandler : MonoBehaviour {                        // handling 
     void Update() {
 		// Checking if the player is on the ground or in the air
 		if (!isInAir) {
-            Vector2 velocity = rgd.velocity;                                // Getting the current rgd velocity.
-
 			// Airborne is detected from vertical speed rather than ground contact; the 0.05
 			// threshold ignores small jitter.
-			if (Mathf.Abs(velocity.y) > 0.05f) {                             // if velocity.y is greater than 0.05f means player is not on ground, player is in air.
+			if (Mathf.Abs(rgd.velocity.y) > 0.05f) {                         // if velocity.y is greater than 0.05f means player is not on ground, player is in air.
                 animator.SetBool("jumping", true);                          // play the jumping animation.
 				isInAir = true;                                             // set player is air to true.
 				// Leaving the ground by any means, a fall included, grants one extra jump.

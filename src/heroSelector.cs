@@ -30,7 +30,7 @@ public class heroSelector : MonoBehaviour                       // selecting the
     {
 		// Saves the GameObject name, so renaming a hero object changes which hero loads in the
 		// game scene.
-		PlayerDataManager.setSelectedPlayer(heroes[heroNo].gameObject.name);        // set the chosen hero's name to playerprefs.
+		PlayerDataManager.setSelectedPlayer(heroes[heroNo].name);                   // set the chosen hero's name to playerprefs.
         lm.loadGameLevel();                                                         // load the game level.
     }
 
@@ -74,7 +74,7 @@ public class heroSelector : MonoBehaviour                       // selecting the
 
     private void setHeroName()                                  // to set the name for the charater under select.
     {
-        heroName.text = heroes[heroNo].gameObject.name.ToString();              // setting the name for the selected hero.
+        heroName.text = heroes[heroNo].name;                                    // setting the name for the selected hero.
     }
 
 }

@@ -41,15 +41,15 @@ public class levelCreator : MonoBehaviour                                   // L
         for (int i = 0; i < 20; i++)                                        // create 20 left, right and blank tiles for game scene.
         {
 			GameObject left = Instantiate(Resources.Load("ground_left", typeof(GameObject))) as GameObject;					// creating them with the prefab path.
-			left.transform.parent = tileLayer.transform.FindChild("gLeft").transform;                                       // assigning parent.
+			left.transform.parent = tileLayer.transform.FindChild("gLeft");                                                 // assigning parent.
             left.transform.position = tileLayer.transform.position;                                                         // setting position.
 
 			GameObject right = Instantiate(Resources.Load("ground_right", typeof(GameObject))) as GameObject;
-			right.transform.parent = tileLayer.transform.FindChild("gRight").transform;
+			right.transform.parent = tileLayer.transform.FindChild("gRight");
             right.transform.position = tileLayer.transform.position;
 
 			GameObject blank = Instantiate(Resources.Load("blank", typeof(GameObject))) as GameObject;
-			blank.transform.parent = tileLayer.transform.FindChild("gBlank").transform;
+			blank.transform.parent = tileLayer.transform.FindChild("gBlank");
 			blank.transform.position = tileLayer.transform.position;
 		}
 
@@ -57,7 +57,7 @@ public class levelCreator : MonoBehaviour                                   // L
         for (int i = 0; i < 30; i++)                                        // create 30 middle tiles for game scene.
         {
 			GameObject middle = Instantiate(Resources.Load("ground_middle", typeof(GameObject))) as GameObject;				// creating them with the prefab path.
-			middle.transform.parent = tileLayer.transform.FindChild("gMiddle").transform;                                   // assigning parent.
+			middle.transform.parent = tileLayer.transform.FindChild("gMiddle");                                             // assigning parent.
             middle.transform.position = tileLayer.transform.position;                                                       // setting position.
 		}
 
@@ -121,23 +121,23 @@ public class levelCreator : MonoBehaviour                                   // L
 				case "ground_left(Clone)":                                                                          // for left cloned tiles.
 					// Reparenting while iterating over gameLayer children; the loop relies on
 					// Unity's transform enumerator as it stands.
-					tile.transform.parent = tileLayer.transform.Find("gLeft").transform;                            // Moving cloned tiles to tile layer.
-					tile.transform.position = tileLayer.transform.Find("gLeft").transform.position;
+					tile.parent = tileLayer.transform.Find("gLeft");                                                // Moving cloned tiles to tile layer.
+					tile.position = tileLayer.transform.Find("gLeft").position;
 					break;
 		
 				case "ground_right(Clone)":                                                                         // for right cloned tiles.
-					tile.transform.parent = tileLayer.transform.Find("gRight").transform;                           // Moving cloned tiles to tile layer.
-					tile.transform.position = tileLayer.transform.Find("gRight").transform.position;
+					tile.parent = tileLayer.transform.Find("gRight");                                               // Moving cloned tiles to tile layer.
+					tile.position = tileLayer.transform.Find("gRight").position;
 					break;
 
 				case "ground_middle(Clone)":                                                                        // for middle cloned tiles.
-					tile.transform.parent = tileLayer.transform.Find("gMiddle").transform;                          // Moving cloned tiles to tile layer.
-					tile.transform.position = tileLayer.transform.Find("gMiddle").transform.position;
+					tile.parent = tileLayer.transform.Find("gMiddle");                                              // Moving cloned tiles to tile layer.
+					tile.position = tileLayer.transform.Find("gMiddle").position;
 					break;
 
 				case "blank(Clone)":                                                                                // for blank cloned tiles.
-					tile.transform.parent = tileLayer.transform.Find("gBlank").transform;                           // Moving cloned tiles to tile layer.
-					tile.transform.position = tileLayer.transform.Find("gBlank").transform.position;
+					tile.parent = tileLayer.transform.Find("gBlank");                                               // Moving cloned tiles to tile layer.
+					tile.position = tileLayer.transform.Find("gBlank").position;
 					break;
 
 				default:
@@ -219,19 +219,19 @@ public class levelCreator : MonoBehaviour                                   // L
 		{
 		case "left":
 			// Takes the first pooled tile; if the pool for that type is empty GetChild(0) throws.
-			newTile = tileLayer.transform.Find("gLeft").transform.GetChild(0).gameObject;           // set into game design.
+			newTile = tileLayer.transform.Find("gLeft").GetChild(0).gameObject;                     // set into game design.
 			break;
 
 		case "right":
-			newTile = tileLayer.transform.Find("gRight").transform.GetChild(0).gameObject;          // set into game design.
+			newTile = tileLayer.transform.Find("gRight").GetChild(0).gameObject;                    // set into game design.
 			break;
 
 		case "middle":
-			newTile = tileLayer.transform.Find("gMiddle").transform.GetChild(0).gameObject;         // set into game design.
+			newTile = tileLayer.transform.Find("gMiddle").GetChild(0).gameObject;                   // set into game design.
 			break;
 
 		case "blank":
-			newTile = tileLayer.transform.Find("gBlank").transform.GetChild(0).gameObject;          // set into game design.
+			newTile = tileLayer.transform.Find("gBlank").GetChild(0).gameObject;                    // set into game design.
 			break;
 		}
 
