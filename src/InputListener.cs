@@ -66,9 +66,9 @@ public class InputListener : MonoBehaviour
 	/// <summary>
 	/// Releases reach here with false and are ignored; only presses trigger a jump.
 	/// </summary>
-	private void handleInteraction(bool ans)
+	private void handleInteraction(bool pressed)
 	{
-		if (ans)                                                        // if the touch or mouse button is pressed.
+		if (pressed)                                                    // if the touch or mouse button is pressed.
 		{
 			player.jump();                                              // Player Jump.
 		}
